@@ -15,6 +15,7 @@ public class IAEnemy : Enemy
     void Awake()
     {
         respawn = GetComponentInParent<Transform>();
+        position = transform.position;
         _col = GetComponent<Collider2D>();
         _pA = pointA.GetComponent<Collider2D>();
         _pB = pointB.GetComponent<Collider2D>();
@@ -59,6 +60,6 @@ public class IAEnemy : Enemy
     {
         Debug.Log(transform.position);
         Debug.Log(respawn.position);
-        transform.position = respawn.position;
+        transform.position = position;
     }
 }
