@@ -50,7 +50,7 @@ public static class Level
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             Input.held = words.Skip(1).Select(Enum.Parse<KeyCode>).ToHashSet();
-            for (int i = int.Parse(words[0]); i > 0; i--)
+            for (int i = words.Length > 0 ? int.Parse(words[0]) : 0; i > 0; i--)
                 Engine.Frame();
             Console.WriteLine(time.txtTime.text + string.Concat(GameObject.all.Select(o => " | " + o.name + " " + (o.activeSelf ? o.transform.position : "inactive"))));
         }

@@ -68,9 +68,8 @@ public class LevelTests
     [Fact]
     public void GoalLoadsWinMenuOnlyOnceBothRatsAreIn()
     {
-        Level.Build();
-        Play(70, KeyCode.W);
-        Play(30, KeyCode.D);
+        System.Console.SetIn(new System.IO.StringReader("70 W\n \n30 D"));
+        typeof(Level).Assembly.EntryPoint.Invoke(null, null);
         Assert.False(Get("Rat1").activeSelf);
         Assert.True(Get("Rat2").activeSelf);
         Assert.Null(SceneManager.loaded);
