@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Goal : MonoBehaviour
 {
-    private int ratsCout;
+    private int ratsCount;
     public SceneManagers manager;
 
     void Awake()
@@ -17,18 +17,18 @@ public class Goal : MonoBehaviour
             Debug.Log("chocooo");
             Hero hero = c.gameObject.GetComponent<Hero>();
             hero.gameObject.SetActive(false);
-            ratsCout = ratsCout + 1;
+            ratsCount = ratsCount + 1;
         }
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (ratsCout == 2)
+        if (ratsCount == 2)
         {
             Debug.Log("Game Over");
             manager.LoadScene("winMenu");
-            ratsCout = 0;
+            ratsCount = 0;
         }
     }
 }
