@@ -32,7 +32,7 @@ public class IAEnemy : Enemy
         transform.position += transform.right * speed * Time.deltaTime * direction;
     }
 
-    void CheckColision()
+    void CheckCollision()
     {
         if (_col.IsTouching(_pA) && contA<=0 )
         {
@@ -53,7 +53,7 @@ public class IAEnemy : Enemy
 
     void LateUpdate()
     {
-        CheckColision();
+        CheckCollision();
     }
 
     public override void Reset()
